@@ -80,7 +80,7 @@ namespace ProConOS_eCLR
 
         public void __Process()
         {
-            this.ENABLE_RODS.ENABLE_RODS = this.ENABLE_ALL;
+            this.ENABLE_RODS.ENABLE_ALL = this.ENABLE_ALL;
             this.ENABLE_RODS.__Process();
             this.FWD_STAT = this.ENABLE_RODS.FWD_STAT;
             this.FWD_ERROR = this.ENABLE_RODS.FWD_ERROR;
